@@ -37,7 +37,7 @@ public class Jobs {
 		return o;
 	}
 
-	// A clickable object tagged with its name, and the camera the click goes through.
+	// A clickable object, tagged with its name.
 	static GameObject Botao(string tag, float x){
 
 		GameObject o = Objeto(tag, x, tag);
