@@ -84,7 +84,7 @@ public class danoInimigo : MonoBehaviour {
 		}
 		//fim atualiza inimigos
 		
-		GameObject temp = (GameObject)Instantiate(inimigoMorto,transform.position,transform.rotation);
+		Instantiate(inimigoMorto,transform.position,transform.rotation);
 		Destroy(this.gameObject);
 		
 	}
